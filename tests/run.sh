@@ -1,0 +1,26 @@
+#!/bin/bash
+# Builds the launcher and runs each job in a fresh working folder; needs a display (xvfb-run -a).
+cd "$(dirname "$0")/.." && dotnet build src -c Release -v q -nologo >/dev/null || exit 1
+exe=$PWD/src/bin/Release/net48/SVMBATLauncher.exe
+export MONO_IOMAP=all
+pass=0 fail=0
+run() { timeout 20 mono "$exe"; }
+launch() {
+  printf '#!/bin/sh\nsleep 1\necho "$PWD" > out\n' > SVM.BAT && chmod +x SVM.BAT && run &&
+    [ "$(cat out)" = "$PWD" ] && [ ! -e error.log ]
+}
+start_failure() {
+  touch SVM.BAT && run && run && [ "$(wc -l < error.log)" = 2 ] &&
+    [ "$(grep -Ec '^Error: [0-9]{2}/[0-9]{2}/[0-9]{4}, [0-9:]+ [AP]M .+SVM\.BAT' error.log)" = 2 ]
+}
+missing() {
+  run & b=$(timeout 15 xdotool search --sync --name '^OK$') &&
+    xdotool mousemove --window "$b" 5 5 click 1 && wait $! && [ -z "$(ls -A)" ]
+}
+for t in launch start_failure missing; do
+  d=$(mktemp -d)
+  if (cd "$d" && $t); then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL: $t"; fi
+  rm -rf "$d"
+done
+echo "$pass passed, $fail failed"
+[ $fail = 0 ]
