@@ -14,7 +14,7 @@ start_failure() {
     [ "$(grep -Ec '^Error: [0-9]{2}/[0-9]{2}/[0-9]{4}, [0-9:]+ [AP]M .+SVM\.BAT' error.log)" = 2 ]
 }
 missing() {
-  run & b=$(timeout 15 xdotool search --sync --name '^OK$') &&
+  run & b=$(timeout 15 xdotool search --sync --onlyvisible --name '^OK$') &&
     xdotool mousemove --window "$b" 5 5 click 1 && wait $! && [ -z "$(ls -A)" ]
 }
 for t in launch start_failure missing; do
