@@ -8,8 +8,8 @@ namespace SVMBATLauncher
     {
         static void Main(string[] args)
         {
-            // Resolved against the working directory, not the executable's folder.
-            string originalCurrentDirectory = Environment.CurrentDirectory + "\\SVM.BAT";
+            // Resolved against the launcher's own folder, not the working directory.
+            string originalCurrentDirectory = Application.StartupPath + "\\SVM.BAT";
 
             // Check if the BAT file exists
             if (System.IO.File.Exists(originalCurrentDirectory))
@@ -35,7 +35,7 @@ namespace SVMBATLauncher
                 {
                     // Opening with append set to true adds a line each failure instead of
                     // overwriting earlier errors.
-                    using (System.IO.StreamWriter w = new System.IO.StreamWriter(Environment.CurrentDirectory + "\\error.log", true))
+                    using (System.IO.StreamWriter w = new System.IO.StreamWriter(Application.StartupPath + "\\error.log", true))
                     {
                         w.WriteLine("Error: " + DateTime.Now.ToString("MM/dd/yyyy, h:mm:ss tt") + " " + error.Message);
                     }

@@ -4,21 +4,23 @@ cd "$(dirname "$0")/.." && dotnet build src -c Release -v q -nologo >/dev/null |
 exe=$PWD/src/bin/Release/net48/SVMBATLauncher.exe
 export MONO_IOMAP=all
 pass=0 fail=0
-run() { timeout 20 mono "$exe"; }
+run() { timeout 20 mono "${1:-.}/SVMBATLauncher.exe"; }
+# The launcher is copied into each job's folder; a second run from a subfolder must act on that folder too.
 launch() {
-  printf '#!/bin/sh\nsleep 1\necho "$PWD" > out\n' > SVM.BAT && chmod +x SVM.BAT && run &&
-    [ "$(cat out)" = "$PWD" ] && [ ! -e error.log ]
+  printf '#!/bin/sh\nsleep 1\necho "$PWD" >> "$(dirname "$0")/out"\n' > SVM.BAT && chmod +x SVM.BAT && run &&
+    mkdir other && (cd other && run ..) && [ "$(cat out)" = "$PWD
+$PWD/other" ] && [ ! -e error.log ]
 }
 start_failure() {
-  touch SVM.BAT && run && run && [ "$(wc -l < error.log)" = 2 ] &&
+  touch SVM.BAT && run && mkdir other && (cd other && run ..) && [ "$(wc -l < error.log)" = 2 ] &&
     [ "$(grep -Ec '^Error: [0-9]{2}/[0-9]{2}/[0-9]{4}, [0-9:]+ [AP]M .+SVM\.BAT' error.log)" = 2 ]
 }
 missing() {
   run & b=$(timeout 15 xdotool search --sync --onlyvisible --name '^OK$') &&
-    xdotool mousemove --window "$b" 5 5 click 1 && wait $! && [ -z "$(ls -A)" ]
+    xdotool mousemove --window "$b" 5 5 click 1 && wait $! && [ "$(ls -A)" = SVMBATLauncher.exe ]
 }
 for t in launch start_failure missing; do
-  d=$(mktemp -d)
+  d=$(mktemp -d) && cp "$exe" "$d"
   if (cd "$d" && $t); then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL: $t"; fi
   rm -rf "$d"
 done
