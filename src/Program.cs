@@ -9,17 +9,17 @@ namespace SVMBATLauncher
         static void Main(string[] args)
         {
             // Resolved against the launcher's own folder, not the working directory.
-            string originalCurrentDirectory = Application.StartupPath + "\\SVM.BAT";
+            string batFilePath = Application.StartupPath + "\\SVM.BAT";
 
             // Check if the BAT file exists
-            if (System.IO.File.Exists(originalCurrentDirectory))
+            if (System.IO.File.Exists(batFilePath))
             {
                 // Create a new process to run the BAT file
                 Process process = new Process();
                 try
                 {
                     // Set the process properties
-                    process.StartInfo.FileName = originalCurrentDirectory;
+                    process.StartInfo.FileName = batFilePath;
                     process.StartInfo.UseShellExecute = false;
                     // UseShellExecute is false so that CreateNoWindow takes effect and the batch
                     // runs without a console window.
